@@ -1,0 +1,73 @@
+namespace OnlineSuppliers.GUI.Properties
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("OnlineSuppliers.GUI.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return resourceCulture;
+            }
+            set
+            {
+                resourceCulture = value;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap arrowDown
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("arrowDown", resourceCulture);
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap arrowDownBig
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("arrowDownBig", resourceCulture);
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap arrowUp
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("arrowUp", resourceCulture);
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap arrowUpBig
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("arrowUpBig", resourceCulture);
+            }
+        }
+    }
+}
