@@ -93,7 +93,7 @@ namespace SelroTro.Dokumenty
                 _supplierInterfaceId = 0;
                 // Choosing the own-company row drops any supplier fields and stores no request
                 // object, so the download handler skips validation and the caller gets id 0.
-                _invoicesRequestMessage = default(OnlineSuppliers.Enums.SupplierInterfaces);
+                _invoicesRequestMessage = null;
                 return;
             }
             _contractorId = lvProviders.SelectedItems[0].Id;
@@ -103,26 +103,25 @@ namespace SelroTro.Dokumenty
 
             panelProviderButtons.Controls.Clear();
             int row = 0;
-            // One label and one date picker per public property of the request object; each
-            // property must carry exactly one DisplayAttribute, or Single() throws.
-            foreach (PropertyInfo propertyInfo in _invoicesRequestMessage.GetType().GetProperties())
+            // One label and one date picker per field of the request.
+            foreach (var field in _invoicesRequestMessage.Fields)
             {
                 Label label = new Label();
-                label.Name = "label"+ propertyInfo.Name ;
-                label.Text = propertyInfo.GetCustomAttributes(typeof(DisplayAttribute), true).Cast<DisplayAttribute>().Single().Name;
+                label.Name = "label"+ field.Name ;
+                label.Text = field.Label;
                 label.Width = 100;
-                // Rows are 40 pixels apart, so two properties take rows at y = 0 and y = 40 in the
+                // Rows are 40 pixels apart, so two fields take rows at y = 0 and y = 40 in the
                 // 75-pixel-high panel.
                 label.Location = new System.Drawing.Point(0, 40*row);
 
                 DateTimePicker dateTimePicker = new DateTimePicker();
-                // The picker is named after its property; the request is filled back by matching
+                // The picker is named after its field; the request is filled back by matching
                 // this name.
-                dateTimePicker.Name = propertyInfo.Name;
+                dateTimePicker.Name = field.Name;
                 dateTimePicker.Format = DateTimePickerFormat.Custom;
-                // The attribute's Description is used as the picker's custom date format, so the
-                // supplier's request type decides how the date text will look.
-                dateTimePicker.CustomFormat = propertyInfo.GetCustomAttributes(typeof(DisplayAttribute), true).Cast<DisplayAttribute>().Single().Description;
+                // The field's Format is used as the picker's custom date format, so the
+                // supplier's request decides how the date text will look.
+                dateTimePicker.CustomFormat = field.Format;
                 dateTimePicker.ShowUpDown = true;
                 dateTimePicker.Width = 150;
                 dateTimePicker.Location = new System.Drawing.Point(100, 40*row);
@@ -184,10 +183,12 @@ namespace SelroTro.Dokumenty
         {
             foreach(var dateTimePicker in panelProviderButtons.Controls.OfType<DateTimePicker>().ToList())
             {
-                PropertyInfo propertyInfo = _invoicesRequestMessage.GetType().GetProperty(dateTimePicker.Name);
-                // The picker's Text, formatted by its custom format, is what gets stored, so each
-                // property must accept a string.
-                propertyInfo.SetValue(_invoicesRequestMessage, dateTimePicker.Text,null);
+                // The picker's Text, formatted by its custom format, is what gets stored in the
+                // field of the same name.
+                foreach (var field in _invoicesRequestMessage.Fields)
+                {
+                    if (field.Name == dateTimePicker.Name) field.Value = dateTimePicker.Text;
+                }
             }
         }
 

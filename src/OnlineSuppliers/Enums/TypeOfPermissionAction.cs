@@ -1,0 +1,7 @@
+namespace OnlineSuppliers.Enums
+{
+    public enum TypeOfPermissionAction
+    {
+        PobieranieFaktur = 1
+    }
+}
