@@ -27,6 +27,7 @@ namespace SelroTro.Tests
         protected static readonly string AdresSerwisu;
         protected readonly List<string> Komunikaty = new List<string>();
         private readonly List<Timer> _timery = new List<Timer>();
+        private readonly List<Exception> _bledy = new List<Exception>();
 
         static TestyOkien()
         {
@@ -56,6 +57,7 @@ namespace SelroTro.Tests
             {
                 okno.Dispose();
             }
+            if (_bledy.Count > 0) throw new AggregateException(_bledy);
         }
 
         protected static void DaneSerwisu(params object[] faktury)
@@ -125,11 +127,12 @@ namespace SelroTro.Tests
         }
 
         /// <summary>
-        /// Odpowiada na kolejne okna modalne, po jednej odpowiedzi na okno. Okno komunikatu
-        /// zapisuje swoją treść w Komunikaty; okno bez odpowiedzi w kolejce zostaje zamknięte.
+        /// Odpowiada na kolejne okna modalne, po jednej odpowiedzi na okno, w miejsce wcześniejszych odpowiedzi. Okno komunikatu
+        /// zapisuje swoją treść w Komunikaty; okno bez odpowiedzi w kolejce i okno, w którym odpowiedź się nie powiodła, zostają zamknięte.
         /// </summary>
         protected void Odpowiadaj(params Action<Form>[] odpowiedzi)
         {
+            _timery.ForEach(t => t.Stop());
             Queue<Action<Form>> kolejka = new Queue<Action<Form>>(odpowiedzi);
             HashSet<Form> obsluzone = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
@@ -141,7 +144,18 @@ namespace SelroTro.Tests
                 FieldInfo tresc = okno.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (tresc != null) Komunikaty.Add((string)tresc.GetValue(okno));
                 Action<Form> odpowiedz = kolejka.Count > 0 ? kolejka.Dequeue() : (f => f.Close());
-                okno.BeginInvoke(odpowiedz, okno);
+                okno.BeginInvoke((Action)(() =>
+                {
+                    try
+                    {
+                        odpowiedz(okno);
+                    }
+                    catch (Exception ex)
+                    {
+                        _bledy.Add(ex);
+                        okno.Close();
+                    }
+                }));
             };
             timer.Start();
             _timery.Add(timer);
