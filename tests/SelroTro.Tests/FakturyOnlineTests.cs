@@ -209,9 +209,7 @@ namespace SelroTro.Tests
         {
             Dostawca(_alfa, null);
             int beta = Kontrahent("Beta");
-            CLBaza.Wykonaj("INSERT INTO dostawcy_online (kontr_id, interfejs_id, aktywny, sprawdz_cene, pobieraj_dokumenty, zamowienia, " +
-                "zamowienia_automatyczne, dane_polaczenia) VALUES (@p0, 1, true, false, true, false, false, @p1)",
-                beta, "{\"ServiceAdress\":\"http://127.0.0.1:1/\",\"Login\":\"sklep\",\"Password\":\"tajne\"}");
+            Dostawca(beta, null, adres: "http://127.0.0.1:1/");
             FmOnlineInvoices okno = Okno();
             Odpowiadaj(Przycisk("OK"), Przycisk("OK"));
 

@@ -90,7 +90,7 @@ namespace SelroTro.Tests
         /// <summary>
         /// Dostawca online kontrahenta z połączeniem do zastępczego serwisu.
         /// </summary>
-        protected static OnlineSupplierDTO Dostawca(int kontr_id, int? priorytet, int interfejs_id = 1, bool pobieranie = true, string haslo = "tajne")
+        protected static OnlineSupplierDTO Dostawca(int kontr_id, int? priorytet, int interfejs_id = 1, bool pobieranie = true, string adres = null)
         {
             OnlineSupplierDTO dostawca = new OnlineSupplierDTO
             {
@@ -100,7 +100,7 @@ namespace SelroTro.Tests
                 isDocumentsDownloadingEnabled = pobieranie,
                 isOrderAutomaticallyEnabled = priorytet.HasValue,
                 orderAutomaticallyPriority = priorytet,
-                connectionData = JsonConvert.SerializeObject(new { ServiceAdress = AdresSerwisu, Login = "sklep", Password = haslo }),
+                connectionData = JsonConvert.SerializeObject(new { ServiceAdress = adres ?? AdresSerwisu, Login = "sklep", Password = "tajne" }),
                 getFileUrl = "ftp://pliki",
                 getFileName = "cennik.csv"
             };
