@@ -22,6 +22,11 @@ namespace OnlineSuppliers.API
             "dane_polaczenia, plik_url, plik_nazwa, plik_login, plik_haslo";
 
         /// <summary>
+        /// Parametry wartości kolumn z Kolumny, w kolejności Wartosci(); @p13 to dos_id.
+        /// </summary>
+        private const string ParametryKolumn = "(@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)";
+
+        /// <summary>
         /// Kolumna z uprawnieniem do danej akcji (TypeOfPermissionAction).
         /// </summary>
         private static readonly Dictionary<short, string> KolumnyUprawnien = new Dictionary<short, string>
@@ -101,15 +106,15 @@ namespace OnlineSuppliers.API
         /// </summary>
         public void InsertSupplier(OnlineSupplierDTO supplier)
         {
-            CLBaza.Wykonaj("INSERT INTO dostawcy_online (" + Kolumny + ") VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12) " +
-                "ON CONFLICT (kontr_id) DO UPDATE SET (" + Kolumny + ") = (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12)",
+            CLBaza.Wykonaj("INSERT INTO dostawcy_online (" + Kolumny + ") VALUES " + ParametryKolumn +
+                " ON CONFLICT (kontr_id) DO UPDATE SET (" + Kolumny + ") = " + ParametryKolumn,
                 Wartosci(supplier));
         }
 
         public void UpdateSupplier(OnlineSupplierDTO supplier)
         {
-            CLBaza.Wykonaj("UPDATE dostawcy_online SET (" + Kolumny + ") = (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12) " +
-                "WHERE dos_id = @p13", Wartosci(supplier));
+            CLBaza.Wykonaj("UPDATE dostawcy_online SET (" + Kolumny + ") = " + ParametryKolumn +
+                " WHERE dos_id = @p13", Wartosci(supplier));
         }
 
         public void DeleteSupplier(int kontr_id)

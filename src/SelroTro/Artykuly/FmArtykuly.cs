@@ -15,10 +15,7 @@ namespace SelroTro.Artykuly
             lvLista.Columns.Add("Nazwa", 400, SortDataType.AsText);
             foreach (CLArtykul artykul in CLArtykul.ZaladujArtykuly())
             {
-                ContainerListViewItem item = lvLista.Items.Add(artykul.PrefiksIndeks);
-                item.Id = artykul.Art_id;
-                item.SubItems[1].Text = artykul.Nazwa;
-                item.Tag = artykul;
+                DodajWiersz(artykul, artykul.Art_id, artykul.PrefiksIndeks, artykul.Nazwa);
             }
         }
 

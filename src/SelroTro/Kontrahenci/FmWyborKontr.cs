@@ -16,10 +16,7 @@ namespace SelroTro.Kontrahenci
             lvLista.Columns.Add("Skrót", 150, SortDataType.AsText);
             foreach (CLKontrahent kontrahent in CLKontrahent.ZaladujKontrahentow())
             {
-                ContainerListViewItem item = lvLista.Items.Add(kontrahent.Nazwa);
-                item.Id = kontrahent.Kontr_id;
-                item.SubItems[1].Text = kontrahent.Skrot;
-                item.Tag = kontrahent;
+                DodajWiersz(kontrahent, kontrahent.Kontr_id, kontrahent.Nazwa, kontrahent.Skrot);
             }
         }
 

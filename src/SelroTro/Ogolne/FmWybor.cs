@@ -36,6 +36,17 @@ namespace SelroTro.Ogolne
             lvLista.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Wybierz(s, e); };
         }
 
+        /// <summary>
+        /// Wiersz listy z obiektem do wyboru i tekstami jego dwóch kolumn.
+        /// </summary>
+        protected void DodajWiersz(object obiekt, int id, string tekst, string tekstDrugiejKolumny)
+        {
+            ContainerListViewItem item = lvLista.Items.Add(tekst);
+            item.Id = id;
+            item.SubItems[1].Text = tekstDrugiejKolumny;
+            item.Tag = obiekt;
+        }
+
         protected object WybranyObiekt
         {
             get { return lvLista.SelectedItems[0] == null ? null : lvLista.SelectedItems[0].Tag; }
