@@ -26,9 +26,11 @@ namespace SelroTro
                     Application.Run(new FMOnlineSuppliers(null));
                     break;
                 case "faktury":
-                    FmOnlineInvoices faktury = new FmOnlineInvoices();
-                    faktury.ShowDialog();
-                    Console.WriteLine("Wybrano starsze pobieranie faktur: " + (faktury.IsSelroTro() ? "tak" : "nie"));
+                    using (FmOnlineInvoices faktury = new FmOnlineInvoices())
+                    {
+                        faktury.ShowDialog();
+                        Console.WriteLine("Wybrano starsze pobieranie faktur: " + (faktury.IsSelroTro() ? "tak" : "nie"));
+                    }
                     break;
                 case "wybor":
                     FMOnlineInvoicesChooseSupplier wybor = new FMOnlineInvoicesChooseSupplier();
