@@ -103,8 +103,13 @@ namespace SelroTro.Tests
             int kontr_id = Kontrahent("Gamma");
             Dostawca(kontr_id, null, interfejs_id: 2);
             FMOnlineSuppliers okno = OknoModulu(out ContainerListView lista);
-            bool definicjaPoOdpowiedzi = true;
+            bool definicjaPoOdpowiedzi = true, formularzPoOdmowie = false;
             string priorytet = null;
+
+            Odpowiadaj(Wybierz("Gamma"), Przycisk("No"), f => { formularzPoOdmowie = true; f.Close(); });
+            Przycisk(okno, "btnAddProvider");
+            Assert.False(formularzPoOdmowie);
+            Assert.Equal(2, new ZWOnlineSupplierDB().GetSupplier(kontr_id).interfejs_id);
 
             Odpowiadaj(Wybierz("Gamma"), Przycisk("Yes"), f =>
             {
@@ -114,7 +119,7 @@ namespace SelroTro.Tests
             });
             Przycisk(okno, "btnAddProvider");
 
-            Assert.Equal("Wybrany kontrahent ma już zdefiniowany interfejs dostawcy online, czy chcesz nadpisać istniejące ustawienia?", Komunikaty.Single());
+            Assert.Equal(Enumerable.Repeat("Wybrany kontrahent ma już zdefiniowany interfejs dostawcy online, czy chcesz nadpisać istniejące ustawienia?", 2), Komunikaty);
             Assert.False(definicjaPoOdpowiedzi);
             Assert.Equal("6", priorytet);
             Assert.Equal(new[] { "Alfa", "Beta" }, Wiersze(lista));

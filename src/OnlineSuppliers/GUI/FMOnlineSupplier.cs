@@ -99,9 +99,8 @@ namespace OnlineSuppliers.GUI
 
         private void orderAutomaticallyPriority_Changed(object sender, EventArgs e)
         {
-            // This runs on every click of the priority control, and it changes only the in-memory
-            // value. On save, the priority is read back from the control's text instead.
-            _onlineSupplier.orderAutomaticallyPriority -= 1;
+            // Keeps the in-memory value equal to the control's text, which is also what is saved.
+            _onlineSupplier.orderAutomaticallyPriority = int.Parse(orderAutomaticallyPriority.Text);
         }
 
         private void btnSave_Click(object sender, EventArgs e)
@@ -153,6 +152,7 @@ namespace OnlineSuppliers.GUI
                 _contractor = formContractorsPicker.ZwrocWybranegoKontrahenta();
                 labelSelectedProvider.Text = _contractor.Nazwa;
             }
+            formContractorsPicker.Dispose();
         }
 
         private void comboProvidersList_SelectedIndexChanged(object sender, EventArgs e)
@@ -162,7 +162,9 @@ namespace OnlineSuppliers.GUI
             // Single() throws.
             PropertyInfo[] supplierConnectPropList = OnlineSupplierInfo.GetSupplierConnectionProps(((OnlineSupplierInterfaceViewModel)comboProvidersList.SelectedItem).name);
             // Clears the old interface's fields first, so that later reads of the panel's
-            // TextBoxes see only the current interface's properties.
+            // TextBoxes see only the current interface's properties. They are disposed; the
+            // file-download controls are kept, since SetGetFileControls adds them again.
+            foreach (Control c in panelProviderCustomFields.Controls.Cast<Control>().Where(c => !c.Name.Contains("GetFile")).ToList()) c.Dispose();
             panelProviderCustomFields.Controls.Clear();
             int rowNumber = 1;
             foreach (PropertyInfo prop in supplierConnectPropList)

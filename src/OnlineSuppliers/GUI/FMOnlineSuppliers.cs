@@ -80,9 +80,10 @@ namespace OnlineSuppliers.GUI
                         == DialogResult.Yes)
                     {
                         // Answering Yes removes the stored settings before the form opens;
-                        // answering No keeps them, and the form opens either way.
+                        // answering No keeps them, and no form opens.
                         new ZWOnlineSupplierDB().DeleteSupplierByContractorId(selectedClient.Kontr_id);
                     }
+                    else return;
                 }
 
                
