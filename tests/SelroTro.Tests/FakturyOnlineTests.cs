@@ -117,8 +117,13 @@ namespace SelroTro.Tests
             Powiazanie(_alfa, a1, "A1");
             Powiazanie(_alfa, a2, "A2");
 
-            ContainerListView faktury = Pobierz(Okno(), _alfa);
+            FmOnlineInvoices okno = Okno();
+            Pobierz(okno, _alfa, czekaj: false);
+            Odpowiadaj(Przycisk("OK"));
+            Zdarzenie(Pole<Label>(okno, "progressLabel"), "OnClick");
+            ContainerListView faktury = Pobierz(okno, _alfa);
 
+            Assert.Equal(new[] { "Trwa sprawdzanie pozycji. Proszę czekać." }, Komunikaty);
             Assert.Equal(new[] { "FV/1", "FV/2" }, faktury.Items.Select(w => w.Text).OrderBy(n => n));
             Assert.Equal(Color.Green, Kolor(faktury, "FV/1"));
             Assert.Equal(Color.Red, Kolor(faktury, "FV/2"));

@@ -88,6 +88,7 @@ namespace SelroTro.Dokumenty
             }
             if (lvProviders.SelectedItems[0].Id == 0) // jezeli Selrotro
             {
+                foreach (Control c in panelProviderButtons.Controls.Cast<Control>().ToList()) c.Dispose();
                 panelProviderButtons.Controls.Clear();
                 _contractorId = 0;
                 _supplierInterfaceId = 0;
@@ -101,6 +102,7 @@ namespace SelroTro.Dokumenty
 
             _invoicesRequestMessage = invoicesService.GetInvoicesRequestMessage(_contractorId);
 
+            foreach (Control c in panelProviderButtons.Controls.Cast<Control>().ToList()) c.Dispose();
             panelProviderButtons.Controls.Clear();
             int row = 0;
             // One label and one date picker per field of the request.

@@ -28,7 +28,7 @@ namespace SelroTro.Dokumenty
         private Dictionary<string, string> _newImportedItems;
         private List<string> _notImportedInvoicesNumbers;
         private List<string> _notImportedItems;
-        private List<OnlineSuppliers.Structures.Dto.OnlineInvoice> _invoices;
+        private List<OnlineSuppliers.Structures.Dto.OnlineInvoice> _invoices = new List<OnlineSuppliers.Structures.Dto.OnlineInvoice>();
         private OnlineSupplierViewModel _currentOnlineSupplier;
         private OnlineSuppliers.Structures.Dto.OnlineInvoice _selectedInvoice;
         private OnlineInvoiceItem _selectedInvoiceItem;
@@ -148,9 +148,9 @@ namespace SelroTro.Dokumenty
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // This flag makes a second RunWorkerAsync call return at once instead of checking the
-            // invoices twice. It is set inside DoWork, so it only guards runs that start after
-            // this one has already begun.
+            // RunWorkerAsync throws while the worker is busy, so its callers check IsBusy first.
+            // This flag is set inside DoWork, so it only guards runs that start after this one
+            // has already begun.
             if (isBackgroundWorkerRunning)
                 return;
 
@@ -185,7 +185,7 @@ namespace SelroTro.Dokumenty
             {
                 LvInvoicesReloadData();
                 progressBar.Visible = false;
-                progressLabel.Text = "                  ...Sprawdzanie pozycji zakończone.";
+                progressLabel.Text = e.Error == null ? "                  ...Sprawdzanie pozycji zakończone." : "Błąd przy sprawdzaniu pozycji.";
             }
             isBackgroundWorkerRunning = false;
         }
@@ -462,9 +462,9 @@ namespace SelroTro.Dokumenty
             progressLabel.Visible = true;
             progressLabel.Text = "...Trwa sprawdzanie pozycji. Proszę czekać.";
 
-            // Clicking the progress label starts the item check again by hand. It expects a
-            // download to have filled _invoices first.
-            backgroundWorker.RunWorkerAsync();
+            // Clicking the progress label starts the item check again by hand, unless it is
+            // still running. Before any download _invoices is empty.
+            if (!backgroundWorker.IsBusy) backgroundWorker.RunWorkerAsync();
         }
 
         #endregion
@@ -540,6 +540,13 @@ namespace SelroTro.Dokumenty
             if (comboProvidersList.SelectedItem == null)
             {
                 komunikaty.Uwaga("Proszę wybrać dostawcę.");
+                return;
+            }
+            // The running item check reads the current supplier and invoices, so no new download
+            // replaces them until it ends.
+            if (backgroundWorker.IsBusy)
+            {
+                komunikaty.Uwaga("Trwa sprawdzanie pozycji. Proszę czekać.");
                 return;
             }
 
