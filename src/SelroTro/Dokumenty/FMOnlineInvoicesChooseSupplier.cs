@@ -1,15 +1,12 @@
 using AutoMapper;
-using Microsoft.CSharp.RuntimeBinder;
 using SelroTro.Komponenty.TreeList;
 using SelroTro.ModulBazowy;
 using SelroTro.Ogolne;
 using OnlineSuppliers.API;
 using OnlineSuppliers.Domain;
+using OnlineSuppliers.Enums;
 using System;
-using System.ComponentModel;
-using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace SelroTro.Dokumenty
@@ -33,9 +30,9 @@ namespace SelroTro.Dokumenty
         {
             InitializeComponent();
             var onlineSupplierFacade = new ZWOnlineSupplierDB();
-            // Only suppliers with permission for action 1 are loaded, and this happens once, when
+            // Only suppliers allowed to download invoices are loaded, and this happens once, when
             // the form is created.
-            _dostawcyOnline = Mapper.Map<OnlineSuppliers.Structures.Models.OnlineSupplierViewModel[]>(onlineSupplierFacade.GetListOfSuppliersByActionPermission(1));
+            _dostawcyOnline = Mapper.Map<OnlineSuppliers.Structures.Models.OnlineSupplierViewModel[]>(onlineSupplierFacade.GetListOfSuppliersByActionPermission((short)TypeOfPermissionAction.PobieranieFaktur));
          
             LvProvidersLoadColumns();
             LvProvidersReloadData();
@@ -82,8 +79,8 @@ namespace SelroTro.Dokumenty
             btnDownloadInvoices.Enabled = true;
             if (lvProviders.SelectedItems[0] == null)
             {
-                var razenieKom = new CLKomunikaty();
-                razenieKom.Uwaga("Proszę wybrać dostawcę.");
+                var komunikaty = new CLKomunikaty();
+                komunikaty.Uwaga("Proszę wybrać dostawcę.");
                 return;
             }
             if (lvProviders.SelectedItems[0].Id == 0) // jezeli Selrotro
@@ -139,10 +136,10 @@ namespace SelroTro.Dokumenty
         #region Buttons
         private void btnDownloadInvoices_Click(object sender, EventArgs e)
         {
-            var razenieKom = new CLKomunikaty();
+            var komunikaty = new CLKomunikaty();
             if (lvProviders.SelectedItems == null)
             {
-                razenieKom.Uwaga("Proszę wybrać dostawcę.");
+                komunikaty.Uwaga("Proszę wybrać dostawcę.");
                 return;
             }
             // Only an online supplier is checked against its request; for the own-company row the
@@ -158,7 +155,7 @@ namespace SelroTro.Dokumenty
                 var invoicesResponse=invoicesService.ValidateInvoicesRequestMessage(_contractorId,_invoicesRequestMessage);
                 if (!invoicesResponse.isSuccessful)
                 {
-                    razenieKom.Uwaga(invoicesResponse.resultText);
+                    komunikaty.Uwaga(invoicesResponse.resultText);
                     return;
                 }
             }
