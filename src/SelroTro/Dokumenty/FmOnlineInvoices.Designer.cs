@@ -135,7 +135,7 @@ namespace SelroTro.Dokumenty
             this.progressLabel.TabIndex = 11;
             this.progressLabel.Text = "...Trwa sprawdzanie pozycji faktur. Proszę czekać";
             this.progressLabel.TextAlign = System.Drawing.ContentAlignment.BottomRight;
-            this.progressLabel.Click += new System.EventHandler(this.label1_Click);
+            this.progressLabel.Click += new System.EventHandler(this.progressLabel_Click);
             // 
             // panelProviderButtons
             // 

@@ -75,7 +75,7 @@ namespace SelroTro.Dokumenty
 
         private void GetInvoiceRequestMessageFromForm()
         {
-            foreach (var control in panelProviderButtons.Controls.OfType<DateTimePicker>().Cast<Control>().ToList())
+            foreach (var control in panelProviderButtons.Controls.OfType<DateTimePicker>().ToList())
             {
                 // Each date picker's Name is the Name of a request field, so its Text is copied
                 // into the matching field of _invoicesRequestMessage.
@@ -456,7 +456,7 @@ namespace SelroTro.Dokumenty
 
         #region other
 
-        private void label1_Click(object sender, EventArgs e)
+        private void progressLabel_Click(object sender, EventArgs e)
         {
             progressBar.Visible = true;
             progressLabel.Visible = true;
