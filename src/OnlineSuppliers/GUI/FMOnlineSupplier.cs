@@ -130,9 +130,9 @@ namespace OnlineSuppliers.GUI
             {
                 CLKomunikaty messageCenter = new CLKomunikaty();
                 OnlineSupplierInterfaceViewModel selectedInterface = (OnlineSupplierInterfaceViewModel)comboProvidersList.SelectedItem;
-                string connectionPatameters = GetProviderInterfaceFromForm();
+                string connectionParameters = GetProviderInterfaceFromForm();
                 // Tests the connection with the values currently in the form; nothing is saved.
-                OnlineSupplierActionResult res = new OnlineSupplierService().TestConnection(selectedInterface.interfejs_id, connectionPatameters);
+                OnlineSupplierActionResult res = new OnlineSupplierService().TestConnection(selectedInterface.interfejs_id, connectionParameters);
 
                 if (res.isSuccessful) messageCenter.Informacja(res.resultText);
                 else messageCenter.Uwaga(res.resultText);
@@ -277,7 +277,7 @@ namespace OnlineSuppliers.GUI
             // Only TextBox controls are checked; the RichTextBox file-download fields are never
             // required or validated. Checks run in panel order and stop at the first failure, so
             // only one warning is shown per click.
-            foreach (Control ctrl in panelProviderCustomFields.Controls.OfType<TextBox>().Cast<Control>().ToList())
+            foreach (Control ctrl in panelProviderCustomFields.Controls.OfType<TextBox>().ToList())
             {
                 if (ctrl.Tag != null && ctrl.Tag.ToString() == "Obligatory" && string.IsNullOrEmpty(ctrl.Text))
                 {
@@ -316,7 +316,7 @@ namespace OnlineSuppliers.GUI
 
         private void SetProviderDataToForm()
         {
-            List<Control> prop = panelProviderCustomFields.Controls.OfType<TextBox>().Cast<Control>().ToList();
+            List<TextBox> prop = panelProviderCustomFields.Controls.OfType<TextBox>().ToList();
             // Values come from the stored supplier record, not from _onlineSupplier. JSON keys
             // without a matching TextBox are ignored, and TextBoxes without a key are set to
             // empty.
@@ -368,7 +368,7 @@ namespace OnlineSuppliers.GUI
 
         private string GetProviderInterfaceFromForm()
         {
-            List<Control> props = panelProviderCustomFields.Controls.OfType<TextBox>().Cast<Control>().ToList();
+            List<TextBox> props = panelProviderCustomFields.Controls.OfType<TextBox>().ToList();
             // A fresh supplier object for the selected interface receives every TextBox value as a
             // string. Each TextBox name must match a writable string property of that type, or the
             // call fails.
