@@ -202,36 +202,36 @@ namespace OnlineSuppliers.GUI
 
             // Max over int? ignores nulls and returns null for an empty sequence, e.g. priorities
             // 1, 2, 5 give 6, and no automatic-ordering suppliers give 1.
-            int? maxPriority = providers.Where(X => X.isOrderAutomaticallyEnabled).Select(x => x.orderAutomaticallyPriority).Max();
+            int? maxPriority = providers.Where(x => x.isOrderAutomaticallyEnabled).Select(x => x.orderAutomaticallyPriority).Max();
 
             CurrentHigherPriority = maxPriority.HasValue ? maxPriority.Value + 1 : 1;
 
 
             // Automatic-ordering suppliers come first, in ascending priority, so list neighbours
             // are priority neighbours; priorityUp and priorityDown rely on this.
-            foreach (OnlineSupplierDTO E in providers.OrderByDescending(X => X.isOrderAutomaticallyEnabled).ThenBy(X => X.orderAutomaticallyPriority))
+            foreach (OnlineSupplierDTO provider in providers.OrderByDescending(x => x.isOrderAutomaticallyEnabled).ThenBy(x => x.orderAutomaticallyPriority))
             {
                 string interfejsName = "";
                 // When the id has no entry, TryGetValue replaces the initial empty string with
                 // null.
-                interfejsyDostawcy.TryGetValue(E.interfejs_id, out interfejsName);
+                interfejsyDostawcy.TryGetValue(provider.interfejs_id, out interfejsName);
 
                 ContainerListViewItem item = lvProviders.Items.Add("");
                 // The contractor id is the key later passed to GetSupplier and DeleteSupplier.
-                item.Id = E.kontr_id;
-                item.SubItems[0].Text = E.name;
+                item.Id = provider.kontr_id;
+                item.SubItems[0].Text = provider.name;
                 item.SubItems[1].Text = interfejsName;
-                item.SubItems[2].Text = E.isPriceCheckEnabled ? "TAK" : "NIE";
-                item.SubItems[3].Text = E.isDocumentsDownloadingEnabled ? "TAK" : "NIE";
-                item.SubItems[4].Text = E.isOrderCreateEnabled ? "TAK" : "NIE";
-                item.SubItems[5].Text = E.isOrderAutomaticallyEnabled ? "TAK" : "NIE";
+                item.SubItems[2].Text = provider.isPriceCheckEnabled ? "TAK" : "NIE";
+                item.SubItems[3].Text = provider.isDocumentsDownloadingEnabled ? "TAK" : "NIE";
+                item.SubItems[4].Text = provider.isOrderCreateEnabled ? "TAK" : "NIE";
+                item.SubItems[5].Text = provider.isOrderAutomaticallyEnabled ? "TAK" : "NIE";
                 // Priority is shown only while automatic ordering is on.
-                item.SubItems[6].Text = E.orderAutomaticallyPriority.IsNotEmpty() && E.isOrderAutomaticallyEnabled ? E.orderAutomaticallyPriority.ToString() : "";
-                item.SubItems[7].Text = E.isActive ? "TAK" : "NIE";
-                item.SubItems[8].Text = E.getFileUrl;
-                item.SubItems[9].Text = E.getFileName;
-                item.SubItems[10].Text = E.getFileLogin;
-                item.SubItems[11].Text = E.getFilePassword;
+                item.SubItems[6].Text = provider.orderAutomaticallyPriority.IsNotEmpty() && provider.isOrderAutomaticallyEnabled ? provider.orderAutomaticallyPriority.ToString() : "";
+                item.SubItems[7].Text = provider.isActive ? "TAK" : "NIE";
+                item.SubItems[8].Text = provider.getFileUrl;
+                item.SubItems[9].Text = provider.getFileName;
+                item.SubItems[10].Text = provider.getFileLogin;
+                item.SubItems[11].Text = provider.getFilePassword;
             }
         }
 
@@ -275,7 +275,7 @@ namespace OnlineSuppliers.GUI
         {
             // Only automatic-ordering suppliers are renumbered; the others keep their stored
             // priority.
-            var suppliers = new ZWOnlineSupplierDB().GetListOfSuppliers().Where(X => X.isOrderAutomaticallyEnabled).OrderBy(X => X.orderAutomaticallyPriority);
+            var suppliers = new ZWOnlineSupplierDB().GetListOfSuppliers().Where(x => x.isOrderAutomaticallyEnabled).OrderBy(x => x.orderAutomaticallyPriority);
             var suppliersViewModel = new List<OnlinePriorityViewModel>();
 
             // Renumbers from 1 with no gaps while keeping the current order, e.g. 1, 3, 7 become
@@ -306,18 +306,18 @@ namespace OnlineSuppliers.GUI
             OnlineSupplierViewModel selectedProvider =
                      Mapper.Map<OnlineSupplierViewModel>(db.GetSupplier(lvProviders.Items[selectedProviderIndex].Id));
 
-            OnlineSupplierViewModel beforeProvider =
+            OnlineSupplierViewModel afterProvider =
                      Mapper.Map<OnlineSupplierViewModel>(db.GetSupplier(lvProviders.Items[selectedProviderIndex + 1].Id));
 
             // No swap across the boundary between automatic and non-automatic suppliers.
-            if (!selectedProvider.isOrderAutomaticallyEnabled || !beforeProvider.isOrderAutomaticallyEnabled) return;
+            if (!selectedProvider.isOrderAutomaticallyEnabled || !afterProvider.isOrderAutomaticallyEnabled) return;
 
             int? tempPriority = selectedProvider.orderAutomaticallyPriority;
-            selectedProvider.orderAutomaticallyPriority = beforeProvider.orderAutomaticallyPriority;
-            beforeProvider.orderAutomaticallyPriority = tempPriority;
+            selectedProvider.orderAutomaticallyPriority = afterProvider.orderAutomaticallyPriority;
+            afterProvider.orderAutomaticallyPriority = tempPriority;
 
             new ZWOnlineSupplierDB().UpdateSupplier(Mapper.Map<OnlineSupplierDTO>(selectedProvider));
-            new ZWOnlineSupplierDB().UpdateSupplier(Mapper.Map<OnlineSupplierDTO>(beforeProvider));
+            new ZWOnlineSupplierDB().UpdateSupplier(Mapper.Map<OnlineSupplierDTO>(afterProvider));
 
             ReloadListView();
 
